@@ -125,8 +125,9 @@ namespace SyncShell
             bool bInclude;
             foreach( string sFileFolder in this.SourceFiles)
             {
-                // Plain files are collected as they are and left out of the walk; folders go
-                // through only when they have options set, and other paths are kept for the walk.
+                // Plain files are collected as they are, unless SuppressCopyingPlaintext leaves them
+                // out, and are not walked; folders go through only when they have options set, and
+                // other paths are kept for the walk.
                 bInclude = true;
                 if (File.Exists(sFileFolder))
                 {
@@ -140,7 +141,7 @@ namespace SyncShell
                 {
                     ffl.Add(sFileFolder);
                 }
-                else
+                else if (!this.SuppressCopyingPlaintext)
                 {
                     this.CollectedFiles.Add(sFileFolder);
                 }
@@ -184,7 +185,7 @@ namespace SyncShell
                 this.NotifyParent(tiw);
                 // A file that is not marked encrypted is unpacked with no password, even if the
                 // folder has one.
-                if (!FolderOptions.OptionSet(eOptions, ZipEncrypter.EOptions.Encrypt))
+                if (!FolderOptions.OptionSet(eOptions, ZipEncrypter.EOptions.ENCRYPTED))
                 {
                     sPassword = null;
                 }

@@ -37,6 +37,7 @@ namespace SyncShell
          PartialPath = sfb.GetPartialPath( sPath );
          FolderOptions fopts;
          sfb.FindFolderOptions( sPath, out fopts, false );
+         FolderOptions = fopts.Clone();
          FolderOptions.Password = null;
          Hash = String.IsNullOrEmpty( fopts.Password ) ? null : MD5Hash.Get( fopts.Password );
       }

@@ -196,7 +196,7 @@ namespace SyncShell
 						{
 							// An abort with no exception counts as a user abort. One that carries
 							// an exception counts as an error.
-							tm.CompletionReason = ( tns.Exception == null ? TaskException.ETaskReason.Aborted : TaskException.ETaskReason.Error );
+							tm.CompletionReason = ( tns.Exception == null ? TaskException.ETaskReason.Aborted : TaskException.ETaskReason.Exception );
 							tm.MarkFinished();
 							break;
 						}
@@ -1380,7 +1380,7 @@ namespace SyncShell
 			}
 			catch ( Exception exc )
 			{
-				sError = Utilities.ProcessHelpers.ExtractMessages( exc );
+				sError = FormatableException.ExtractMessages( exc );
 			}
 
 			if ( sError != null )

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
-using ZenraTra.General;
+using GWUtilities.General;
 
 namespace SyncShell
 {

@@ -19,7 +19,7 @@ namespace SyncShell
          {
             sName = System.IO.Path.GetFileName( sPath );
             ZipEncrypter.EOptions opts = ZipEncrypter.ExtensionOptions( sPath );
-            if ( opts != ZipEncrypter.EOptions.None ) sName = System.IO.Path.GetFileNameWithoutExtension( sPath );
+            if ( opts != ZipEncrypter.EOptions.NONE ) sName = System.IO.Path.GetFileNameWithoutExtension( sPath );
          }
          else if ( Directory.Exists( sPath ) )
          {

@@ -3,11 +3,11 @@ using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using ZenraTra.Config;
-using ZenraTra.Encryption;
-using ZenraTra.Forms;
-using ZenraTra.General;
-using ZenraTra;
+using GWUtilities.Config;
+using GWUtilities.Encryption;
+using GWUtilities.Forms;
+using GWUtilities.General;
+using GWUtilities;
 
 namespace SyncShell
 {
@@ -123,9 +123,9 @@ namespace SyncShell
 			{	// File
 				fopts = ZipEncrypter.ExtensionOptions(sPath);
 			}
-			if (FolderOptions.OptionSet(fopts, ZipEncrypter.EOptions.Encrypted))
+			if (FolderOptions.OptionSet(fopts, ZipEncrypter.EOptions.ENCRYPTED))
 				ret |= ESSImageIndex.Encrypted;
-			if (FolderOptions.OptionSet(fopts, ZipEncrypter.EOptions.Zip))
+			if (FolderOptions.OptionSet(fopts, ZipEncrypter.EOptions.ZIPPED))
 				ret |= ESSImageIndex.Zipped;
 
 			// Return

@@ -39,7 +39,9 @@ namespace SyncShell
 			FormSyncShell fssMain = new FormSyncShell();
 
 			// App starting: Set thread options
-			Thread.CurrentThread.SetApartmentState(ApartmentState.STA);
+			// [STAThread] has made it so already; a started thread's state may not be set again.
+			if (Thread.CurrentThread.GetApartmentState() != ApartmentState.STA)
+				Thread.CurrentThread.SetApartmentState(ApartmentState.STA);
 			Thread.CurrentThread.Name = "SyncShellMain";
 
 			int iRetCode = 0;

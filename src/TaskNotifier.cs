@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Collections.Concurrent;
-using ZenraTra.General;
+using GWUtilities.General;
 using System.Threading;
 using System.IO;
 using System.Threading.Tasks;
-using Utilities.WalkFileTree;
+using static Utilities.WalkFileTree;
 
 namespace SyncShell
 {
@@ -144,8 +144,8 @@ namespace SyncShell
 		{
 			// Data
 			Status = tsk.Status;
-			// Always a fresh object, so Statistics is never null on a status item.
-			Statistics = new WalkStatistics();
+			// A walker's counts so far, else a fresh object, so Statistics is never null on a status item.
+			Statistics = ( tsk is FolderWalker ) ? ( (FolderWalker) tsk ).Statistics : new WalkStatistics();
 			Exception = ex;
 			// Message is the status text, not the message passed in.
 			Message = StatusMessage;
