@@ -135,7 +135,10 @@ namespace SyncShell
                 }
                 else if (Directory.Exists(sFileFolder))
                 {
-                    bInclude = this.SyncBase.OptionsDictionary.HasOptions(sFileFolder, true);
+                    // A folder also goes through when it takes options from a folder above it.
+                    FolderOptions fo;
+                    this.SyncBase.FindFolderOptions(sFileFolder, out fo);
+                    bInclude = !fo.IsPlaintext || this.SyncBase.OptionsDictionary.HasOptions(sFileFolder, true);
                 }
                 if (bInclude)
                 {

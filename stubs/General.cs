@@ -118,17 +118,10 @@ namespace GWUtilities.General
 
 	public static class TimeHelper
 	{
+		// A byte count with digit grouping, e.g. 1,234,567.
 		public static string PrettySize(long cBytes)
 		{
-			string[] asUnits = { "bytes", "KB", "MB", "GB", "TB" };
-			double dSize = cBytes;
-			int iUnit = 0;
-			while (dSize >= 1024 && iUnit < asUnits.Length - 1)
-			{
-				dSize /= 1024;
-				++iUnit;
-			}
-			return iUnit == 0 ? string.Format("{0} {1}", cBytes, asUnits[0]) : string.Format("{0:0.#} {1}", dSize, asUnits[iUnit]);
+			return cBytes.ToString("N0");
 		}
 	}
 
