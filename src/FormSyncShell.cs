@@ -1609,6 +1609,10 @@ namespace SyncShell
 			string sOldPath = sslvi.Path;
 			string sNewPath = Path.Combine( Path.GetDirectoryName( sOldPath ), sNewName );
 
+			// The label shows a packed file without its special extension, which the new name keeps.
+			if ( !sslvi.IsFolder )
+				sNewPath = GWUtilities.Encryption.ZipEncrypter.AddSpecialExtension( sNewPath, GWUtilities.Encryption.ZipEncrypter.ExtensionOptions( sOldPath ) );
+
 			SSTreeNode sstnFolder = sstn.FindFolder( sOldPath, false, false );
 
 			bool bOK = TryCall( () =>
