@@ -1847,7 +1847,8 @@ namespace SyncShell
 			{
 				case EAction.Add:
 				{
-					SyncFolderBase sfNew = new SyncFolderBase( sName, sLocation );
+					// Built unverified, so the check below reports a missing folder instead of the constructor throwing.
+					SyncFolderBase sfNew = new SyncFolderBase { Name = sName, BaseFolder = sLocation };
 
 					if ( !sfNew.Verify() )
 						ShowMessageBox( "New sync folder does not exist", "Error Adding Folder" );
