@@ -17,16 +17,14 @@ namespace GWUtilities.Encryption
 		public static readonly string ZippedExtension = ".sszip";
 		public static readonly string ZippedEncryptedExtension = ".sszenc";
 
+		static readonly EOptions[] aOptions = { EOptions.ENCRYPTED, EOptions.ZIPPED, EOptions.ENCRYPTED_ZIPPED };
+		static readonly string[] aExtensions = { EncryptedExtension, ZippedExtension, ZippedEncryptedExtension };
+
 		public static EOptions ExtensionOptions(string sPath)
 		{
 			string sExt = Path.GetExtension(sPath ?? string.Empty);
-			if (string.Equals(sExt, EncryptedExtension, StringComparison.OrdinalIgnoreCase))
-				return EOptions.ENCRYPTED;
-			if (string.Equals(sExt, ZippedExtension, StringComparison.OrdinalIgnoreCase))
-				return EOptions.ZIPPED;
-			if (string.Equals(sExt, ZippedEncryptedExtension, StringComparison.OrdinalIgnoreCase))
-				return EOptions.ENCRYPTED_ZIPPED;
-			return EOptions.NONE;
+			int i = Array.FindIndex(aExtensions, x => string.Equals(x, sExt, StringComparison.OrdinalIgnoreCase));
+			return i < 0 ? EOptions.NONE : aOptions[i];
 		}
 
 		public static bool HasSpecialExtension(string sPath)
@@ -36,13 +34,8 @@ namespace GWUtilities.Encryption
 
 		public static string AddSpecialExtension(string sPath, EOptions eopt)
 		{
-			switch (eopt)
-			{
-				case EOptions.ENCRYPTED: return sPath + EncryptedExtension;
-				case EOptions.ZIPPED: return sPath + ZippedExtension;
-				case EOptions.ENCRYPTED_ZIPPED: return sPath + ZippedEncryptedExtension;
-			}
-			return sPath;
+			int i = Array.IndexOf(aOptions, eopt);
+			return i < 0 ? sPath : sPath + aExtensions[i];
 		}
 
 		public static string RemoveSpecialExtension(string sPath)
@@ -70,8 +63,7 @@ namespace GWUtilities.Encryption
 			}
 			if ((eopt & EOptions.ENCRYPTED) != 0)
 				abData = Cipher.Encrypt(abData, sPassword);
-			using (FileStream fs = new FileStream(sTarget, bOverwrite ? FileMode.Create : FileMode.CreateNew))
-				fs.Write(abData, 0, abData.Length);
+			WriteTarget(sTarget, bOverwrite, abData);
 		}
 
 		public static void UnzipUnencryptFile(EOptions eopt, bool bOverwrite, string sSource, string sTarget, string sPassword)
@@ -87,6 +79,11 @@ namespace GWUtilities.Encryption
 					s.CopyTo(ms);
 				abData = ms.ToArray();
 			}
+			WriteTarget(sTarget, bOverwrite, abData);
+		}
+
+		static void WriteTarget(string sTarget, bool bOverwrite, byte[] abData)
+		{
 			using (FileStream fs = new FileStream(sTarget, bOverwrite ? FileMode.Create : FileMode.CreateNew))
 				fs.Write(abData, 0, abData.Length);
 		}
