@@ -70,6 +70,7 @@ namespace SyncShell
             if (mstreamDropEffect == null || mstreamDropEffect.Length != 4)
                 return false;
 
+            mstreamDropEffect.Position = 0;  //  a stream set in this process is left at its end
             int dweffect = mstreamDropEffect.ReadByte();
             bCut = dweffect == 2;  // 2 is "move"; 5 is "0x4|0x1" (link|copy)
             return true;

@@ -88,7 +88,7 @@ namespace SyncShell
                 foreach (var t in lst)
                     this.Remove(t.Item1);
                 foreach (var t in lst)
-                    this.Add(t.Item2, t.Item3);
+                    this.Add(t.Item2, t.Item3, true);
             }
 
             return true;

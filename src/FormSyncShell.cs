@@ -1352,26 +1352,26 @@ namespace SyncShell
 			{
 				string sTempPath = Path.GetTempFileName();
 
+				File.Delete( sTempPath );  //  only its name is used, with a .txt extension
+
 				sTempPath = Path.ChangeExtension( sTempPath, ".txt" );
 
-				TextWriter twrtr = new StreamWriter( sTempPath );
-
-				for ( int i = 0; i < lbxJournal.Items.Count; ++i )
+				using ( TextWriter twrtr = new StreamWriter( sTempPath ) )
 				{
-					JournalItem ji = lbxJournal.Items[ i ] as JournalItem;
-
-					if ( ji != null )
+					for ( int i = 0; i < lbxJournal.Items.Count; ++i )
 					{
-						twrtr.Write( "[" );
-						twrtr.Write( ji.TimeStamp.ToString() );
-						twrtr.Write( "] " );
+						JournalItem ji = lbxJournal.Items[ i ] as JournalItem;
 
-						twrtr.WriteLine( ji.ToString() );
+						if ( ji != null )
+						{
+							twrtr.Write( "[" );
+							twrtr.Write( ji.TimeStamp.ToString() );
+							twrtr.Write( "] " );
+
+							twrtr.WriteLine( ji.ToString() );
+						}
 					}
 				}
-
-				twrtr.Close();
-				twrtr.Dispose();
 
 				string sStartCommand = string.Format( "\"{0}\"", sTempPath );
 

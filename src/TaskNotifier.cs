@@ -40,6 +40,7 @@ namespace SyncShell
 			Task = tsk;
 			TaskIdentity = tsk.Identity;
 			Message = sMessage;
+			Exception = ex;
 		}
 
 		//--------------------

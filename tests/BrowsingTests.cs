@@ -50,6 +50,12 @@ namespace SyncShell.Tests
 
 				Assert.Equal(new[] { sAx, sZ, Path.Combine(sZ, "B") }, fod.Keys.OrderBy(k => k).ToArray());
 				Assert.False(fod.Rename(sA, sZ));
+
+				s.File("Base/Ax/f.txt", "moved first");
+				string sAy = Path.Combine(s.Sync.BaseFolder, "Ay");
+				Directory.Move(sAx, sAy);
+				Assert.True(fod.Rename(sAx, sAy));
+				Assert.Contains(sAy, fod.Keys);
 			}
 		}
 

@@ -40,6 +40,11 @@ namespace SyncShell.Tests
 				Assert.Equal(new[] { "Proj", "b.txt" }, fexp.CollectedFiles.Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
 				Assert.Equal("gamma", File.ReadAllText(Path.Combine(fexp.OutputShadowPath, "Proj/Sub/c.txt")));
 				Assert.Equal("beta", File.ReadAllText(Path.Combine(fexp.OutputShadowPath, "b.txt")));
+
+				FDLDataObject fdo = new FDLDataObject(fexp.CollectedFiles);
+				bool bCut;
+				fdo.AddDropEffect(true);
+				Assert.True(FDLDataObject.GetDropEffect(fdo, out bCut) && bCut);
 			}
 		}
 
