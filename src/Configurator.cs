@@ -95,8 +95,7 @@ namespace SyncShell
 
         public bool RemoveFolder(SyncFolderBase sfb)
         {
-            bool bRet = this.BaseFolders.Remove(sfb);
-            return bRet;
+            return this.BaseFolders.Remove(sfb);
         }
 
         /// <summary>

@@ -1802,11 +1802,10 @@ namespace SyncShell
 		{
 			BaseFolderHolder sfh = cbxSyncFolders.SelectedItem as BaseFolderHolder;
 
-			bool bKL = sfh != null;
+			bool bSelected = sfh != null;
 
-			if ( bKL )
+			if ( bSelected )
 			{
-				bKL = true;
 				tbxSyncFolder.Text = sfh.Folder.Name;
 				tbxSyncFolder.Tag = sfh.Folder.Name;
 				tbxSyncLocation.Text = sfh.Folder.BaseFolder;
@@ -1820,10 +1819,10 @@ namespace SyncShell
 				tbxSyncLocation.Tag = string.Empty;
 			}
 
-			tbxSyncFolder.Enabled = bKL;
-			tbxSyncLocation.Enabled = bKL;
+			tbxSyncFolder.Enabled = bSelected;
+			tbxSyncLocation.Enabled = bSelected;
 
-			butnSyncAdd.Enabled = butnSyncDelete.Enabled = butnSyncUpdate.Enabled = bKL;
+			butnSyncAdd.Enabled = butnSyncDelete.Enabled = butnSyncUpdate.Enabled = bSelected;
 		}
 
 		public enum EAction { Add, Delete, Update };
@@ -2151,16 +2150,14 @@ namespace SyncShell
 		{
 			string[] asSelected = ( bAll ? CollectAllItems() : CollectSelectedItems() );
 
-			bool bKL = ( asSelected != null && asSelected.Length > 0 && CurrentSyncFolderValid() );
+			bool bCopying = ( asSelected != null && asSelected.Length > 0 && CurrentSyncFolderValid() );
 
-			if ( bKL )
+			if ( bCopying )
 			{
-				DelayedAction da = DelayedAction.VoidAction();
-
 				FolderExporter fldexp = new FolderExporter( CurrentSyncFolder, this, asSelected, "Exporting Items" );
 				fldexp.SuppressCopyingPlaintext = Config.SuppressPlaintextCopy;
 
-				da = new DelayedAction( () =>
+				DelayedAction da = new DelayedAction( () =>
 				{
 					FinishCopyToClipboard( fldexp );
 				} );
@@ -2170,7 +2167,7 @@ namespace SyncShell
 
 			HandleActivation();
 
-			return bKL;
+			return bCopying;
 		}
 
 		void PasteItems( string[] asFiles )

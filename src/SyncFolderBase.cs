@@ -108,7 +108,7 @@ namespace SyncShell
 			ESSImageIndex ret = ESSImageIndex.NormalFile;
 
 			// Encrypted/zipped level from extension or parent folders
-			ZipEncrypter.EOptions fopts = 0;
+			ZipEncrypter.EOptions fopts = ZipEncrypter.EOptions.NONE;
 			// Folders take their options from the nearest entry in the options tree; files take
 			// them from their extension.
 			if (Directory.Exists(sPath))
